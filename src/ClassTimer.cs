@@ -15,7 +15,7 @@ namespace ClassTimer
 
     public partial class ClassTimer : Form
     {
-        private string IPDres = "203.0.113.10";
+        private string IPDres = System.Configuration.ConfigurationManager.AppSettings["IPDres"];
         private int DKDres = 8885;
         private static byte[] result = new byte[1024];
         private Point mousepoint;
@@ -243,7 +243,7 @@ namespace ClassTimer
                         try
                         {
                             UGT.Text = "正在获取更新文件...";
-                            String GUFIURL = GetHtmlFromUrl("http://203.0.113.10/API/GetUpdateLoca/Timer.php");
+                            String GUFIURL = GetHtmlFromUrl("http://" + IPDres + "/API/GetUpdateLoca/Timer.php");
                             UGT.Text = "正在下载更新文件...";
                             string pachExePath = @System.Environment.CurrentDirectory + @"\Update.exe";
                             WebClient updateFileName = new WebClient();
