@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -246,6 +247,37 @@ namespace ClassTimer.Tests
             {
                 Process.Start("pkill", "-f " + dir).WaitForExit();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckGetsTheNewVersionAndItsLocationFromTheServer()
+        {
+            using (var form = new ClassTimer())
+            {
+                Func<string> ask = () => (string)typeof(ClassTimer).GetMethod("SERMESS", Private).Invoke(form, new object[] { "[CT]BBHCX[ED]" });
+                Assert.Equal("SS", ask());
+
+                string served = typeof(ClassTimerTests).Assembly.Location; // 版本 1.0.0.0
+                var server = Process.Start(new ProcessStartInfo("mono", "UpdateServer.exe \"" + served + "\"") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false });
+                try
+                {
+                    string answer = ask();
+                    for (int i = 0; answer == "SS" && i < 50; i++)
+                    {
+                        Thread.Sleep(200);
+                        answer = ask();
+                    }
+                    Assert.Equal("1.0.0.0", answer);
+                    Assert.NotEqual(ClassTimer.BBH, answer);
+                    string location = form.GetHtmlFromUrl("http://127.0.0.1/API/GetUpdateLoca/Timer.php");
+                    Assert.Equal(File.ReadAllBytes(served), new WebClient().DownloadData(location));
+                }
+                finally
+                {
+                    server.Kill();
+                    server.WaitForExit();
+                }
             }
         }
     }
