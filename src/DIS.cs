@@ -16,7 +16,7 @@ namespace ClassTimer
         private void DIS_Load(object sender, EventArgs e)
         {
             SYTIME = int.Parse(ClassTimer.CSAO);
-            SJ.Text = (SYTIME / 60).ToString("00") + ":" + (SYTIME % 60).ToString("00");
+            XS();
             DJS.Start();
         }
 
@@ -30,13 +30,19 @@ namespace ClassTimer
             }
 
             SYTIME--;
-            SJ.Text = (SYTIME / 60).ToString("00") + ":" + (SYTIME % 60).ToString("00");
+            XS();
 
             if (SYTIME <= 0)
             {
                 DJS.Stop();
                 SJ.Text = "时间到";
             }
+        }
+
+        //显示剩余时间 mm:ss
+        private void XS()
+        {
+            SJ.Text = (SYTIME / 60).ToString("00") + ":" + (SYTIME % 60).ToString("00");
         }
     }
 }
