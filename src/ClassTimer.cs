@@ -211,19 +211,22 @@ namespace ClassTimer
                 clientSocket.Close();
                 return ("SS");
             }
+            int receiveLength;
             try
             {
                 // 要发送给服务器的信息
                 string sendPacketString = smesss;
                 clientSocket.Send(Encoding.ASCII.GetBytes(sendPacketString));
+                receiveLength = clientSocket.Receive(result);
             }
             catch
             {
-                clientSocket.Shutdown(SocketShutdown.Both);
+                if (clientSocket.Connected)
+                    clientSocket.Shutdown(SocketShutdown.Both);
                 clientSocket.Close();
                 return ("SS");
             }
-            int receiveLength = clientSocket.Receive(result);
+            clientSocket.Close();
             return (Encoding.ASCII.GetString(result, 0, receiveLength));
         }
         private void GXs()

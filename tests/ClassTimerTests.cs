@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -257,6 +258,21 @@ namespace ClassTimer.Tests
             {
                 Func<string> ask = () => (string)typeof(ClassTimer).GetMethod("SERMESS", Private).Invoke(form, new object[] { "[CT]BBHCX[ED]" });
                 Assert.Equal("SS", ask());
+
+                // 服务器读完请求后重置连接：当作没有服务器
+                var listener = new TcpListener(IPAddress.Loopback, 8885);
+                listener.Start();
+                var reset = new Thread(() =>
+                {
+                    Socket peer = listener.AcceptSocket();
+                    peer.Receive(new byte[1024]);
+                    peer.LingerState = new LingerOption(true, 0);
+                    peer.Close();
+                });
+                reset.Start();
+                Assert.Equal("SS", ask());
+                reset.Join();
+                listener.Stop();
 
                 string served = typeof(ClassTimerTests).Assembly.Location; // 版本 1.0.0.0
                 var server = Process.Start(new ProcessStartInfo("mono", "UpdateServer.exe \"" + served + "\"") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false });
