@@ -240,18 +240,21 @@ namespace ClassTimer
                 {
                     if (MessageBox.Show("检查到更新:" + SER2 + "\n是否更新？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
-                        UGP.Visible = true;
-                        UGT.Visible = true;
+                        Invoke((MethodInvoker)delegate
+                        {
+                            UGP.Visible = true;
+                            UGT.Visible = true;
+                        });
                         System.Threading.Thread.Sleep(100);
                         try
                         {
-                            UGT.Text = "正在获取更新文件...";
+                            Invoke((MethodInvoker)delegate { UGT.Text = "正在获取更新文件..."; });
                             String GUFIURL = GetHtmlFromUrl("http://" + IPDres + "/API/GetUpdateLoca/Timer.php");
-                            UGT.Text = "正在下载更新文件...";
+                            Invoke((MethodInvoker)delegate { UGT.Text = "正在下载更新文件..."; });
                             string pachExePath = @System.Environment.CurrentDirectory + @"\Update.exe";
                             WebClient updateFileName = new WebClient();
                             updateFileName.DownloadFile(GUFIURL, pachExePath);
-                            UGT.Text = "正在等待安装更新...";
+                            Invoke((MethodInvoker)delegate { UGT.Text = "正在等待安装更新..."; });
                             System.Threading.Thread.Sleep(100);
                             System.Diagnostics.Process.Start(System.Environment.CurrentDirectory + @"\Update.exe", @"UpdateCode");
                             Process thisProc = Process.GetCurrentProcess();
@@ -260,8 +263,11 @@ namespace ClassTimer
                         catch (Exception ex)
                         {
                             MessageBox.Show("错误！" + ex.ToString());
-                            UGP.Visible = false;
-                            UGT.Text = "更新失败";
+                            Invoke((MethodInvoker)delegate
+                            {
+                                UGP.Visible = false;
+                                UGT.Text = "更新失败";
+                            });
                             return;
                         }
                     }

@@ -288,6 +288,40 @@ namespace ClassTimer.Tests
                     Assert.NotEqual(ClassTimer.BBH, answer);
                     string location = form.GetHtmlFromUrl("http://127.0.0.1/API/GetUpdateLoca/Timer.php");
                     Assert.Equal(File.ReadAllBytes(served), new WebClient().DownloadData(location));
+
+                    // Load 开出的线程答应更新而下载失败：窗口上的字仍在窗口的线程上改
+                    string update = Path.Combine(Environment.CurrentDirectory, "Update.exe");
+                    var threads = new List<int>();
+                    try
+                    {
+                        using (var shown = new ClassTimer())
+                        {
+                            var ugt = Get<Label>(shown, "UGT");
+                            ugt.TextChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+                            var boxes = WhileModal(() =>
+                            {
+                                shown.Show();
+                                var clock = Stopwatch.StartNew();
+                                while (ugt.Text != "更新失败" && clock.Elapsed.TotalSeconds < 30)
+                                    Application.DoEvents();
+                            }, box =>
+                            {
+                                if (box.Text == "提示")
+                                {
+                                    Directory.CreateDirectory(update); // 下载不能写到这里
+                                    box.DialogResult = DialogResult.Yes;
+                                }
+                                return true;
+                            });
+                            Assert.Equal(new[] { "提示", "" }, boxes);
+                            Assert.Equal("更新失败", ugt.Text);
+                            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads.Distinct());
+                        }
+                    }
+                    finally
+                    {
+                        Directory.Delete(update);
+                    }
                 }
                 finally
                 {
