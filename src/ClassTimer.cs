@@ -236,7 +236,7 @@ namespace ClassTimer
             if (SER != "SS")
             {
                 string SER2 = SERMESS("[CT]BBHCX[ED]");
-                if (SER2 != BBH)
+                if (SER2 != BBH && SER2 != "SS")
                 {
                     if (MessageBox.Show("检查到更新:" + SER2 + "\n是否更新？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
@@ -488,6 +488,7 @@ namespace ClassTimer
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 
                 srcString = reader.ReadToEnd();
+                reader.Close();
 
             }
             catch (Exception)

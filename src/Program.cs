@@ -23,7 +23,7 @@ namespace ClassTimer
 
             if (args.Count() > 0)
             {
-                if (args[0].Substring(0, 10) == "UpdateCode")
+                if (args[0].StartsWith("UpdateCode", StringComparison.Ordinal))
                 {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
