@@ -298,22 +298,27 @@ namespace ClassTimer.Tests
                         {
                             var ugt = Get<Label>(shown, "UGT");
                             ugt.TextChanged += (s, e) => threads.Add(Thread.CurrentThread.ManagedThreadId);
-                            var boxes = WhileModal(() =>
+                            // 提示框在更新线程上：像用户一样在它自己的线程上作答，且每个只答一次
+                            var boxes = new List<Form>();
+                            WhileModal(() =>
                             {
                                 shown.Show();
+                                shown.Hide(); // 藏到托盘：Mono 下两个线程同时作画会在 libgdiplus 里互相等住
                                 var clock = Stopwatch.StartNew();
                                 while (ugt.Text != "更新失败" && clock.Elapsed.TotalSeconds < 30)
                                     Application.DoEvents();
                             }, box =>
                             {
-                                if (box.Text == "提示")
+                                if (!boxes.Contains(box))
                                 {
-                                    Directory.CreateDirectory(update); // 下载不能写到这里
-                                    box.DialogResult = DialogResult.Yes;
+                                    boxes.Add(box);
+                                    if (box.Text == "提示")
+                                        Directory.CreateDirectory(update); // 下载不能写到这里
+                                    box.BeginInvoke((MethodInvoker)delegate { box.DialogResult = DialogResult.Yes; });
                                 }
-                                return true;
+                                return false;
                             });
-                            Assert.Equal(new[] { "提示", "" }, boxes);
+                            Assert.Equal(new[] { "提示", "" }, boxes.Select(f => f.Text));
                             Assert.Equal("更新失败", ugt.Text);
                             Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads.Distinct());
                         }
