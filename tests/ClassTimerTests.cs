@@ -303,7 +303,7 @@ namespace ClassTimer.Tests
                             WhileModal(() =>
                             {
                                 shown.Show();
-                                shown.Hide(); // 藏到托盘：Mono 下两个线程同时作画会在 libgdiplus 里互相等住
+                                shown.Hide(); // 藏起窗口：Mono 下两个线程同时作画会在 libgdiplus 里互相等住
                                 var clock = Stopwatch.StartNew();
                                 while (ugt.Text != "更新失败" && clock.Elapsed.TotalSeconds < 30)
                                     Application.DoEvents();
