@@ -120,8 +120,7 @@ namespace ClassTimer
                 this.Visible = false;
 
 
-                TIME = (int.Parse(NUM.Text)) * 60;
-                JSTIME = TIME * 100;
+                TIME = int.Parse(NUM.Text) * 60;
                 JSTIME = TIME * 100;
                 JSTIME = JSTIME - 100;
 
@@ -251,7 +250,7 @@ namespace ClassTimer
                             Invoke((MethodInvoker)delegate { UGT.Text = "正在获取更新文件..."; });
                             String GUFIURL = GetHtmlFromUrl("http://" + IPDres + "/API/GetUpdateLoca/Timer.php");
                             Invoke((MethodInvoker)delegate { UGT.Text = "正在下载更新文件..."; });
-                            string pachExePath = @System.Environment.CurrentDirectory + @"\Update.exe";
+                            string pachExePath = System.Environment.CurrentDirectory + @"\Update.exe";
                             WebClient updateFileName = new WebClient();
                             updateFileName.DownloadFile(GUFIURL, pachExePath);
                             Invoke((MethodInvoker)delegate { UGT.Text = "正在等待安装更新..."; });

@@ -18,7 +18,7 @@ namespace ClassTimer
         [STAThread]
         static void Main(string[] args)
         {
-            if ((Environment.OSVersion.Version.Major >= 6))
+            if (Environment.OSVersion.Version.Major >= 6)
                 SetProcessDPIAware();
 
             if (args.Count() > 0)
