@@ -214,8 +214,7 @@ namespace ClassTimer
             try
             {
                 // 要发送给服务器的信息
-                string sendPacketString = smesss;
-                clientSocket.Send(Encoding.ASCII.GetBytes(sendPacketString));
+                clientSocket.Send(Encoding.ASCII.GetBytes(smesss));
                 receiveLength = clientSocket.Receive(result);
             }
             catch
@@ -451,13 +450,12 @@ namespace ClassTimer
 
             //检查URL是否为空
 
-            if (url == null || url.Trim().ToString() == "")
+            if (url == null || url.Trim() == "")
             {
 
                 // 为空则返回空
 
-                string REERR = null;
-                return REERR;
+                return null;
 
             }
 
@@ -465,12 +463,10 @@ namespace ClassTimer
 
             //创建httpWebRequest对象
 
-            string temp = url.Trim().ToString();
-
             try
             {
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(temp);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.Trim());
 
                 request.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)";  //定义请求代理
 
@@ -540,7 +536,7 @@ namespace ClassTimer
             {
                 int enabled = 0;
                 DwmIsCompositionEnabled(ref enabled);
-                return (enabled == 1) ? true : false;
+                return enabled == 1;
             }
             return false;
         }
