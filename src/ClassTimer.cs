@@ -250,8 +250,8 @@ namespace ClassTimer
                             String GUFIURL = GetHtmlFromUrl("http://" + IPDres + "/API/GetUpdateLoca/Timer.php");
                             Invoke((MethodInvoker)delegate { UGT.Text = "正在下载更新文件..."; });
                             string pachExePath = System.Environment.CurrentDirectory + @"\Update.exe";
-                            WebClient updateFileName = new WebClient();
-                            updateFileName.DownloadFile(GUFIURL, pachExePath);
+                            WebClient webClient = new WebClient();
+                            webClient.DownloadFile(GUFIURL, pachExePath);
                             Invoke((MethodInvoker)delegate { UGT.Text = "正在等待安装更新..."; });
                             System.Threading.Thread.Sleep(100);
                             System.Diagnostics.Process.Start(System.Environment.CurrentDirectory + @"\Update.exe", @"UpdateCode");
